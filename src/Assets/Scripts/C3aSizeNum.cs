@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class C3aSizeNum : MonoBehaviour {
+	
+	CMeta meta;
+
+	// Use this for initialization
+	void Start () {
+		meta = (CMeta)FindObjectOfType(typeof(CMeta));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		guiText.text = meta.gameSize.ToString();
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class C3bUpArrow : MonoBehaviour {
+	
+	CMeta meta;
+	
+	// Use this for initialization
+	void Start () {
+		meta = (CMeta)FindObjectOfType(typeof(CMeta));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnMouseDown(){
+		meta.IncreaseGameSize();
+	}
+}
