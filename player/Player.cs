@@ -40,7 +40,6 @@ public static class Player {
 		Prefab(Make("Bullet", typeof(CBullet)), "Untagged", 0.2f);
 		GameObject camera = Make("Camera", typeof(CamZoom));
 		camera.transform.localPosition = new Vector3(0, 0, -20);
-		camera.GetComponent<CamZoom>().sensitivity = 0.1f;
 		GameObject overcam = Prefab(Make("Overcam", typeof(CamThetaScript), Make("Phi", typeof(CamPhiScript), camera)));
 		foreach(string blank in new[] {"BulletExplosion", "ShipExplosion", "WinnerIsBlack", "WinnerIsWhite"}){
 			Prefab(Make(blank));

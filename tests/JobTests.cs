@@ -179,10 +179,10 @@ public class JobTests {
 		Run("button 1 1", "wait 0.2", "button 1 0");
 		Assert.NotEqual(-20, camera.position.x, 1);
 		Assert.NotEqual(0, camera.position.y, 1);
-		Run("axis Mouse ScrollWheel 1", "wait 1");
-		Assert.InRange(camera.localPosition.z, -3, -2.7f);
-		Run("axis Mouse ScrollWheel -1", "wait 1");
-		Assert.InRange(camera.localPosition.z, -55, -50);
+		Run("axis Mouse ScrollWheel 0.1", "wait 1");
+		Assert.Equal(-3, camera.localPosition.z, 3);
+		Run("axis Mouse ScrollWheel -0.1", "wait 1");
+		Assert.Equal(-50, camera.localPosition.z, 3);
 	}
 
 	[Fact]

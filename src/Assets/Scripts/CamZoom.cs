@@ -14,10 +14,10 @@ public class CamZoom : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(transform.localPosition.z < -lowerLimit && Input.GetAxis("Mouse ScrollWheel") > 0) {
-			transform.localPosition += new Vector3(0, 0, -transform.localPosition.z*sensitivity);
+			transform.localPosition += new Vector3(0, 0, Input.GetAxis("Mouse ScrollWheel")*sensitivity);
 		}
 		if(transform.localPosition.z > -upperLimit && Input.GetAxis("Mouse ScrollWheel") < 0) {
-			transform.localPosition += new Vector3(0, 0, transform.localPosition.z*sensitivity);
+			transform.localPosition += new Vector3(0, 0, Input.GetAxis("Mouse ScrollWheel")*sensitivity);
 		}
 	}
 }
