@@ -24,10 +24,10 @@ public class CShipControl : MonoBehaviour {
 		sensitivityY = 4 * 7/2;
 		rotationSpeed = 4 * 7/2;
 		maxspeed = 0.2f;
-		Quaternion attitudez = Quaternion.AngleAxis(0f, Vector3.up);
-		Quaternion attitudex = Quaternion.AngleAxis(0f, Vector3.left);
-		Quaternion attitudey = Quaternion.AngleAxis(0f, Vector3.forward);
-		attitude = attitudey * attitudez * attitudex;
+		Quaternion attitudeX = Quaternion.AngleAxis(0f, Vector3.up);
+		Quaternion attitudeY = Quaternion.AngleAxis(0f, Vector3.left);
+		Quaternion attitudeZ = Quaternion.AngleAxis(0f, Vector3.forward);
+		attitude = attitudeZ * attitudeX * attitudeY;
 
 		Init();
 	}
