@@ -19,7 +19,7 @@ public class CBullet : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision collision) {
-		Destroy(((GameObject)Instantiate(Resources.Load("Prefabs/BulletExplosion"), transform.position, transform.rotation)), 1);
+		Destroy(Instantiate(Resources.Load("Prefabs/BulletExplosion"), transform.position, transform.rotation), 1);
 		Destroy(gameObject);
 	}
 }

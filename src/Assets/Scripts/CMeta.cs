@@ -153,9 +153,9 @@ public class CMeta : MonoBehaviour {
 
 
 		if(wantedGameState == GameState.MainMenu){
-			Instantiate((GameObject)Resources.Load("Prefabs/MainMenu"));
+			Instantiate(Resources.Load("Prefabs/MainMenu"));
 		} else if(wantedGameState == GameState.Halp){
-			Instantiate((GameObject)Resources.Load("Prefabs/HelpText"));
+			Instantiate(Resources.Load("Prefabs/HelpText"));
 		} else if(wantedGameState == GameState.Halp){
 			hubs = (CHub[])FindObjectsOfType(typeof(CHub));
 		}

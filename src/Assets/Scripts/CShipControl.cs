@@ -129,7 +129,7 @@ public class CShipControl : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision) {
 		if(alive) {
-			Destroy(((GameObject)Instantiate(Resources.Load("Prefabs/ShipExplosion"), transform.position, transform.rotation)), 1);
+			Destroy(Instantiate(Resources.Load("Prefabs/ShipExplosion"), transform.position, transform.rotation), 1);
 			Die();
 		}
 		alive = false;

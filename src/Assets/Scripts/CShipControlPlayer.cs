@@ -33,8 +33,8 @@ public class CShipControlPlayer : CShipControl {
 	}
 
 	public override void Die() {
-		if(transform.Find("cube1_cube1_auv") != null && ((GameObject)transform.Find("cube1_cube1_auv").gameObject) != null){
-			Destroy(((GameObject)transform.Find("cube1_cube1_auv").gameObject));
+		if(transform.Find("cube1_cube1_auv") != null && transform.Find("cube1_cube1_auv").gameObject != null){
+			Destroy(transform.Find("cube1_cube1_auv").gameObject);
 		}
 		throttle = 0f;
 
@@ -44,6 +44,6 @@ public class CShipControlPlayer : CShipControl {
 	IEnumerator destroyPlayer(){
 		yield return new WaitForSeconds(2);
 		Destroy(gameObject);
-		Instantiate((GameObject) Resources.Load("Prefabs/Overcam"));
+		Instantiate(Resources.Load("Prefabs/Overcam"));
 	}
 }

@@ -7,7 +7,7 @@ public class CamThetaScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		go = (GameObject) this.gameObject;
+		go = this.gameObject;
 		transform.Rotate(new Vector3(0, 90, 0));
 		transform.position = Vector3.zero;
 	}
