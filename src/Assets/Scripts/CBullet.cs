@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CBullet : MonoBehaviour {
 
-	float time;
+	float distance;
 
 	// Use this for initialization
 	void Start () {
@@ -11,9 +11,9 @@ public class CBullet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		time += 150*Time.deltaTime;
+		distance += 150*Time.deltaTime;
 		transform.position += transform.rotation*(150*Time.deltaTime*Vector3.forward);
-		if(time > 75){
+		if(distance > 75){
 			Destroy(gameObject);
 		}
 	}
