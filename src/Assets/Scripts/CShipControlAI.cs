@@ -70,8 +70,8 @@ public class CShipControlAI : CShipControl {
 			return false;
 		}
 		direction.Normalize();
-		float z = Mathf.Abs(Mathf.Acos(direction.z));
-		return z < 1.0f;
+		float angle = Mathf.Abs(Mathf.Acos(direction.z));
+		return angle < 1.0f;
 	}
 
 	
